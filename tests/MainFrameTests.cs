@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -50,7 +51,7 @@ namespace SpaceAlert_MissionCreator.Tests {
             Assert.Equal(new string[] { "", "Interne Bedrohung", "", "5", "01:00" }, rows()[1]);
             Assert.Equal(new string[] { "x", "Ernsthafte Bedrohung", "Blau", "3", "02:00" }, rows()[2]);
             Assert.Equal(new string[] { "", "Datenübertragung", "", "", "05:00" }, rows()[6]);
-            Assert.Equal(times().OrderBy(time => time, System.StringComparer.Ordinal), times());
+            Assert.Equal(times().OrderBy(time => time, StringComparer.Ordinal), times());
             Assert.Equal(Color.Red.ToArgb(), timeLineColorAt(120));
 
             this.add("Bedrohung", 84);
