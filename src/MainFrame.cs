@@ -636,8 +636,7 @@ namespace SpaceAlert_MissionCreator {
 
                 // This reader exists only to obtain the output WaveFormat. WaveChannel32 yields
                 // 32-bit float stereo, which is why the output is opened with the mixer's format.
-                // The path is relative to the working directory, not to audioFilesPath.
-                Mp3FileReader reader = new Mp3FileReader("audio/bedrohung.mp3");
+                Mp3FileReader reader = new Mp3FileReader(audioFilesPath + audioFileBedrohung);
                 WaveMixerStream32 mixer = new WaveMixerStream32();
                 mixer.AddInputStream(new WaveChannel32(reader));
                 mixer.Position = 0;
@@ -757,7 +756,14 @@ namespace SpaceAlert_MissionCreator {
             }
 
             graphics.DrawRectangle(Pens.Black, new Rectangle(0, 0, pictureBox_timeSlider.Width - 1, pictureBox_timeSlider.Height - 1));
+            graphics.Dispose();
+
+            Image previousImage = pictureBox_timeSlider.Image;
             pictureBox_timeSlider.Image = bitmap;
+
+            if (previousImage != null) {
+                previousImage.Dispose();
+            }
         }
         
         /// <summary>

@@ -17,8 +17,12 @@ namespace SpaceAlert_MissionCreator.Tests {
             // Under the test host Application.StartupPath is the host's folder, so the clips are
             // taken from the test's own folder, where the build copies them.
             mainFrame.audioFilesPath = AppDomain.CurrentDomain.BaseDirectory + "/audio/";
+            // A start from another folder, as from a shortcut, must not change where the clips are read.
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
 
             this.press("button_export", typeFileName(path, "Save"), clickButton("OK"));
+            Environment.CurrentDirectory = workingDirectory;
 
             using (WaveFileReader wave = new WaveFileReader(path))
             using (Mp3FileReader lastClip = new Mp3FileReader(mainFrame.audioFilesPath + mainFrame.audioFileMissionBeendet)) {
