@@ -666,9 +666,9 @@ namespace SpaceAlert_MissionCreator {
                         // Each clip is converted to the same float stereo format and copied one
                         // sample frame (BlockAlign bytes) at a time.
                         for (int k = 0; k < missionEventsList[0].Count; k++) {
-                            Mp3FileReader lOPGR = new Mp3FileReader(audioFilesPath + missionEventsList[0][k]);
+                            Mp3FileReader readerTemp = new Mp3FileReader(audioFilesPath + missionEventsList[0][k]);
                             WaveMixerStream32 mixerTemp = new WaveMixerStream32();
-                            mixerTemp.AddInputStream(new WaveChannel32(lOPGR));
+                            mixerTemp.AddInputStream(new WaveChannel32(readerTemp));
                             mixerTemp.Position = 0;
 
                             byte[] bTemp = new byte[mixerTemp.WaveFormat.BlockAlign];
@@ -683,7 +683,7 @@ namespace SpaceAlert_MissionCreator {
 
                             output.Flush();
 
-                            lOPGR.Close();
+                            readerTemp.Close();
                             mixerTemp.Close();
 
                             // Advances the position by the clip's duration. For example, 705600
